@@ -125,8 +125,8 @@ public class gamemanager : MonoBehaviour
 			
 		TimerDisplay.text = "Time:" + Timer.ToString("00.00");
 
-		    // Best scores are raised here every frame but are written to PlayerPrefs only in
-		    // checkword after a correct answer.
+		    // Best scores are raised here every frame; checkword saves the best score reached after
+		    // a correct answer.
 		    if(scorechill > ChillmodeHS)
 			{
 			ChillmodeHS = scorechill;
@@ -160,7 +160,7 @@ public class gamemanager : MonoBehaviour
 					Debug.Log("correct");
 					
 					requiredword.text = string.Empty;
-					PlayerPrefs.SetInt("highscorechill", ChillmodeHS);
+					PlayerPrefs.SetInt("highscorechill", Math.Max(ChillmodeHS, scorechill));
 					
 
 
@@ -187,7 +187,7 @@ public class gamemanager : MonoBehaviour
 					scoreText1.text = scorearcade.ToString();
 
 					requiredword1.text = string.Empty;
-					PlayerPrefs.SetInt("highscoreArcade", ArcademodeHS);
+					PlayerPrefs.SetInt("highscoreArcade", Math.Max(ArcademodeHS, scorearcade));
 
 
 

@@ -1,0 +1,2 @@
+// Stand-in for TextMesh Pro: empty, there only so that gamemanager's "using TMPro;" compiles.
+namespace TMPro { }
