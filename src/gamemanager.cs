@@ -102,10 +102,11 @@ public class gamemanager : MonoBehaviour
 			gameover = true;
 		}
 		// Reaching 0 in challenge mode resets the arcade score, counts the shown word as learned
-		// and saves that count, then restarts the clock at 20 seconds.
+		// and saves that count, then restarts the clock at 20 seconds with a new challenge.
 		if(Timer == 0 && startChallengemodebool==true && gameover==true) { 
 				
 				scorearcade = 0;
+				scoreText1.text = "0";
 		MNPopup popup = new MNPopup("Game Over","the word you were looking for is: " + requiredcomb);
 			popup.AddAction("Learned",  delegate ()
 			{
@@ -120,6 +121,7 @@ public class gamemanager : MonoBehaviour
 			PlayerPrefs.SetInt("words", wordsLEARNED);
 			gameover = false;
 			Timer = 20;
+			makechallenge();
 		}
 
 			
@@ -207,7 +209,7 @@ public class gamemanager : MonoBehaviour
 		// Integer Random.Range excludes its upper bound, so the index runs from 1 to Lines.Length
 		// - 1 and the first entry is never chosen.
 		requiredcomb = Lines[UnityEngine.Random.Range(1,Lines.Length)];
-		int subLength = UnityEngine.Random.Range(1, 4);
+		int subLength = UnityEngine.Random.Range(1, Math.Min(4, requiredcomb.Length));
 		// The fragment never starts at the first letter. For a six-letter word and subLength 3,
 		// the start is 1 to 3, so the fragment ends at index 5 at the latest.
 		int randomIndex = UnityEngine.Random.Range(1, requiredcomb.Length - (subLength - 1));
@@ -245,6 +247,8 @@ public class gamemanager : MonoBehaviour
 		theTween[3].OpenCloseObjectAnimation();
 		makechallenge();
 		Timer = 10f;
+		scorearcade = 0;
+		scoreText1.text = "0";
 		startChallengemodebool = true;
 	}
 	public void exitchallengemode()

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -54,6 +55,12 @@ public class GameTests
 		Program.Step(game, "gobacktomenu");
 		Assert.EndsWith("open panels: ", Program.Screen(game));
 		Assert.Equal((0, "0"), (game.scorechill, game.scoreText.text));
+
+		// A three-letter word gets a fragment too.
+		game.textFile = new TextAsset("x/ncat");
+		typeof(gamemanager).GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null);
+		for (int i = 0; i < 30; i++) Program.Step(game, "makechallenge");
+		Assert.Contains(game.sub, "cat");
 	}
 
 	[Fact]
@@ -66,10 +73,19 @@ public class GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("highscoreArcade"));
 
 		string answer = game.requiredcomb;
+		game.DISPLAYCHALLENGE1.text = "";
 		Program.Step(game, "wait 14");
 		Assert.Contains("[Game Over] the word you were looking for is: " + answer, output.ToString());
-		Assert.Equal((0, 20f), (game.scorearcade, game.Timer));
+		Assert.Equal((0, "0", 20f), (game.scorearcade, game.scoreText1.text, game.Timer));
 		Assert.Equal(1, PlayerPrefs.GetInt("words"));
+		// Game Over makes a new challenge.
+		Assert.Equal(game.sub, game.DISPLAYCHALLENGE1.text);
+
+		// Starting again starts the score at 0.
+		Program.Step(game, "arcade " + game.requiredcomb);
+		Program.Step(game, "exitchallengemode");
+		Program.Step(game, "startChallengemode");
+		Assert.Equal((0, "0"), (game.scorearcade, game.scoreText1.text));
 
 		Program.Step(game, "exitchallengemode");
 		Program.Step(game, "wait 20");
